@@ -37,6 +37,16 @@ namespace QUARAREN
         }
 
         /// <summary>
+        /// Initial eines Loggers für einen LogMode
+        /// </summary>
+        /// <param name="logMode">Umgang mit den geloggten Fehlern</param>
+        /// <param name="stackLogging">Log Exceptions im StackFormat</param>
+        public Logger(LogMode logMode, bool stackLogging)
+            : this(5, stackLogging)
+        {
+        }
+
+        /// <summary>
         /// Loggt einen Header mit Informationen der Anwendung in die Logging List
         /// </summary>
         public virtual void LogInfoHeader()

@@ -91,7 +91,7 @@ namespace QUARAREN.Security
             }
 
             this.sBox = baseSBox; byte lookupByte = lookup[1];
-            if (this.SecurityLevel != SecurityLevel.None)
+            if (this.SecurityLevel != SecurityLevel.Low)
             {
                 for (int x = 0; x < 256; x++) { this.sBox[x] = (byte)(baseSBox[x] + lookupByte); }
                 if (this.SecurityLevel == SecurityLevel.High)
