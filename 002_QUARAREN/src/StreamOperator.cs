@@ -102,7 +102,10 @@ namespace QUARAREN
 
             // The return value of Read is ignored. A short read at end of stream leaves the tail
             // of the buffer as zeros instead of failing.
-            stream.Read(buffer, 0, length);
+            if (encoder != null)
+                buffer = encoder.ReadFromStream(stream, length);
+            else
+                stream.Read(buffer, 0, length);
 
             if (endianSensetiveStream)
             {
@@ -146,6 +149,9 @@ namespace QUARAREN
         {
             // ReadByte returns -1 at end of stream, and the cast turns that into 255 rather than
             // an error.
+            if (encoder != null)
+                return encoder.Encode((byte)stream.ReadByte());
+
             return (byte)stream.ReadByte();
         }
         #endregion
@@ -194,9 +200,7 @@ namespace QUARAREN
 
                 List<bool> result = new List<bool>();
 
-                // ReadInt32(byte[], int) always reverses, so the inner count must be big-endian on
-                // a little-endian host. Write(bool[]) only produces that when the stream is
-                // endian-sensitive.
+                // The inner count follows the stream's byte order, as Write(bool[]) wrote it.
                 int length = ReadInt32(bytes, 0);
                 int offset = 4;
 
@@ -461,8 +465,7 @@ namespace QUARAREN
                 }
                 else
                 {
-                    // The fallback is the digit character '0', not '\0'.
-                    return '0';
+                    return '\0';
                 }
             }
         }
@@ -536,9 +539,10 @@ namespace QUARAREN
                 for (int i = 0; i < 4; i++)
                     data[i] = buffer[i + startIndex];
 
-                // Unconditional reversal, regardless of endianSensetiveStream. Bytes 00 00 01 00
-                // give 256 on a little-endian host.
-                Array.Reverse(data);
+                // Reversed only on an endian-sensitive stream, as the writers' AddBytesToList does.
+                // There, bytes 00 00 01 00 give 256 on a little-endian host.
+                if (endianSensetiveStream)
+                    Array.Reverse(data);
                 return BitConverter.ToInt32(data, 0);
             }
             catch (Exception e)
@@ -797,7 +801,10 @@ namespace QUARAREN
                 }
             }
 
-            stream.Write(buffer, 0, buffer.Length);
+            if (encoder != null)
+                encoder.WriteToStream(stream, buffer);
+            else
+                stream.Write(buffer, 0, buffer.Length);
         }
 
         /// <summary>
@@ -818,6 +825,9 @@ namespace QUARAREN
         /// <param name="value"></param>
         protected virtual void WriteToStream(byte value)
         {
+            if (encoder != null)
+                value = encoder.Encode(value);
+
             stream.WriteByte(value);
         }
 
@@ -1056,9 +1066,8 @@ namespace QUARAREN
                 
                 Encoding encoding = System.Text.Encoding.UTF8;
 
-                // Header and counts are built with endian-sensitive reversal. ReadStringList reads
-                // them with an unconditional reversal, so both agree only on an endian-sensitive
-                // stream with a little-endian host.
+                // Header and counts are built with endian-sensitive reversal, as ReadStringList
+                // reads them.
                 AddBytesToList(BitConverter.GetBytes(65001), ref valueBytes, true);
                 AddBytesToList(BitConverter.GetBytes(values.Length), ref valueBytes, true);
 
@@ -1111,22 +1120,20 @@ namespace QUARAREN
                         throw new ArgumentOutOfRangeException("This QUARAREN configuration only supports UTF8");
                     }
 
-                    // The header here uses host byte order without reversal, while ReadString
-                    // reverses it. The two agree only on a big-endian host.
-                    BitConverter.GetBytes(65001).CopyTo(output, 0);
+                    // The header follows the stream's byte order, as ReadString reads it.
+                    byte[] header = BitConverter.GetBytes(65001);
+                    if (endianSensetiveStream)
+                        Array.Reverse(header);
+                    header.CopyTo(output, 0);
                     bytes.CopyTo(output, 4);
 
-                    // The inner result is ignored, so this method returns true even when
-                    // ThrowException is false and the inner write failed.
-                    Write(output);
+                    return Write(output);
                 }
                 else
                 {
                     byte[] output = new byte[0];
-                    Write(output);
+                    return Write(output);
                 }
-
-                return true;
             }
             catch (Exception e)
             {

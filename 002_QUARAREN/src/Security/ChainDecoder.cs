@@ -4039,7 +4039,7 @@ namespace QUARAREN.Security
                                 case 194:
                                     {
                                         previous = data[i] =
-                                            this.cBox[this.cBox[(byte)(data[i] + this.sBox[0xE9] - this.TryGetByte(i, i - 4, data) - 0x56 - this.keyCode.GetNextByte())]];
+                                            this.cBox[this.cBox[(byte)(data[i] + this.sBox[0xE9] - this.TryGetByte(i, i - 4, data) - 0x56 - this.sBox[this.keyCode.GetNextByte()])]];
                                         break;
                                     }
                                 case 195:
@@ -6801,7 +6801,7 @@ namespace QUARAREN.Security
                 }
                 return (index + 4);
             }
-            if ((after > 0) && (before > 0))
+            if ((after > 1) && (before > 0))
             {
                 if (rawCode < 0x80)
                 {

@@ -2278,7 +2278,7 @@ namespace QUARAREN.Security
                 }
                 else
                 {
-                    if (l > 0x00 && i > 0x00)
+                    if (l > 0x01 && i > 0x00)
                     {
                         if (rawCode < 0x80)
                             return index - 0x01;
