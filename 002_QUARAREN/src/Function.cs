@@ -32,15 +32,14 @@ namespace QUARAREN
             {
                 foreach (FunctionElement element in this.Elements)
                 {
-                    // An exponent of 0 is treated as x^1, not as a constant. The element {2, 0}
-                    // adds 2*x, the same as {2, 1}.
+                    // An exponent of 0 is the constant x^0 = 1. The element {2, 0} adds 2.
                     if (element.Exponent != 0)
                     {
                         yValue += element.Factor * Pow(xValue, element.Exponent);
                     }
                     else
                     {
-                        yValue += element.Factor * xValue;
+                        yValue += element.Factor;
                     }
                 }
             }
@@ -124,9 +123,9 @@ namespace QUARAREN
                     }
                     else
                     {
-                        // As in the float version, an exponent of 0 contributes factor*x rather
-                        // than the constant factor.
-                        yValue += element.Factor * xValue;
+                        // As in the float version, an exponent of 0 contributes the constant
+                        // factor.
+                        yValue += element.Factor;
                     }
                 }
             }

@@ -170,6 +170,11 @@ namespace QUARAREN
         {
             if (this.closed || level > this.Detailedness)
                 return;
+
+            string temp = DateTime.Now.ToString() + ": [Error] "
+                                           + "<" + sender + "> at " + errorLocation
+                                           + ": " + error;
+            this.LogText(temp, level);
         }
 
         /// <summary>

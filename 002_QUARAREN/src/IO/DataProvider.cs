@@ -45,11 +45,11 @@ namespace QUARAREN.IO
                     return new StreamOperator(new MemoryStream(data), throwExceptions, logger, true, null);
                 }
 
-                // Paths are joined with a backslash, so "data\a.bin" under root "C:\game" becomes
-                // "C:\game\data\a.bin".
-                if (File.Exists(this.rootDirectory + "\\" + filePath))
+                // Paths are joined with the platform's separator, so "data\a.bin" under root
+                // "C:\game" becomes "C:\game\data\a.bin" on Windows.
+                if (File.Exists(this.rootDirectory + Path.DirectorySeparatorChar + filePath))
                 {
-                    return new FileStreamOperator(new FileStream(this.rootDirectory + "\\" + filePath, FileMode.Open, FileAccess.Read), throwExceptions, logger, null);
+                    return new FileStreamOperator(new FileStream(this.rootDirectory + Path.DirectorySeparatorChar + filePath, FileMode.Open, FileAccess.Read), throwExceptions, logger, null);
                 }
 
                 // A missing file yields null rather than an exception, whatever throwExceptions
@@ -73,7 +73,7 @@ namespace QUARAREN.IO
         public void LoadFileToRAM(string filePath)
         {
             // The key stored in memory is the relative path as passed, not the full disk path.
-            this.LoadFileToRAM(this.rootDirectory + "\\" + filePath, filePath);
+            this.LoadFileToRAM(this.rootDirectory + Path.DirectorySeparatorChar + filePath, filePath);
         }
 
         public void LoadFileToRAM(string realFilePath, string virtualFilePath)
@@ -156,7 +156,7 @@ namespace QUARAREN.IO
 
         public void LoadDirectoryToRAM(string dirPath)
         {
-            this.LoadDirectoryToRAM(this.rootDirectory + "\\" + dirPath, dirPath);
+            this.LoadDirectoryToRAM(this.rootDirectory + Path.DirectorySeparatorChar + dirPath, dirPath);
         }
 
         public void LoadDirectoryToRAM(string realDirPath, string virtualDirPath)
