@@ -19,7 +19,7 @@ namespace ProjectFluid_Xbox360Client
 	/// <summary>
 	/// This is the main type for your game
 	/// </summary>
-	public class FluidGame : Microsoft.Xna.Framework.Game
+	public class FluidGame : Microsoft.Xna.Framework.Game, IGameScreen
 	{
 		#region Constants
 
