@@ -148,6 +148,22 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void DirectEncodedArrayWrittenTwiceIsReadBackTwiceAndLeftUnchanged()
+        {
+            byte[] values = { 1, 2, 3, 4, 5, 6, 7, 8 };
+            MemoryStream stream = new MemoryStream();
+            StreamOperator writer = new StreamOperator(stream, true, null, false, new DirectEncoder(SecurityLevel.Low));
+            writer.Write(values);
+            writer.Write(values);
+
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, values);
+
+            StreamOperator reader = new StreamOperator(new MemoryStream(stream.ToArray()), true, null, false, new DirectDecoder(SecurityLevel.Low));
+            Assert.Equal(values, reader.ReadBytes());
+            Assert.Equal(values, reader.ReadBytes());
+        }
+
+        [Fact]
         public void FailingCallsReturnTheDefaultAndAreLoggedWhenNotThrowing()
         {
             MemoryStream stream = new MemoryStream();

@@ -93,6 +93,9 @@ namespace QUARAREN.Security
         /// <returns>The encoded byte array.</returns>
         public override byte[] Encode(byte[] bytesToEncode)
         {
+            // Work on a copy, so that the caller's array stays as it was.
+            bytesToEncode = (byte[])bytesToEncode.Clone();
+
             // Create a new byte array to store values in for the XOR CRC.
             byte[] xorCRC = new byte[bytesToEncode.Length];
 
