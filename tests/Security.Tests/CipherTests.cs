@@ -32,7 +32,7 @@ namespace Security.Tests
                 foreach (int length in Lengths)
                 {
                     byte[] input = Bytes(length, round * 1000 + length);
-                    byte[] encoded = encoder.Encode((byte[])input.Clone());
+                    byte[] encoded = encoder.Encode(input);
 
                     if (length > 2)
                         Assert.NotEqual(input, encoded);
