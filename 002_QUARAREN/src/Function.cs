@@ -51,14 +51,14 @@ namespace QUARAREN
         {
             float rtn = 1;
 
-            // Multiplies once per whole step up to the exponent. Exponent 2.5 loops 3 times (x^3),
-            // and a negative exponent loops zero times, giving 1.
-            for (int i = 0; i < exponent; i++)
+            // Multiplies once per whole step of the exponent, then by the power of its fraction.
+            // Exponent 2.5 loops 2 times and gives x^2 * x^0.5.
+            for (int i = 1; i <= exponent; i++)
             {
                 rtn *= base_;
             }
 
-            return rtn;
+            return rtn * (float)Math.Pow(base_, exponent % 1);
         }
         #region Overrides
 
@@ -67,8 +67,8 @@ namespace QUARAREN
             string result = base.ToString() + ": \"";
             bool hadSumOP = false;
 
-            // Throws NullReferenceException when Elements is null, although GetYValue allows null.
-            foreach (FunctionElement element in this.Elements)
+            // A null Elements gives an empty function, as in GetYValue.
+            foreach (FunctionElement element in this.Elements ?? new List<FunctionElement>())
             {
                 if (hadSumOP)
                 {
@@ -139,7 +139,7 @@ namespace QUARAREN
             string result = base.ToString() + ": \"";
             bool hadSumOP = false;
 
-            foreach (FunctionElement element in this.Elements)
+            foreach (FunctionElement element in this.Elements ?? new List<FunctionElement>())
             {
                 if (hadSumOP)
                 {

@@ -100,12 +100,15 @@ namespace QUARAREN
         {
             byte[] buffer = new byte[length];
 
-            // The return value of Read is ignored. A short read at end of stream leaves the tail
-            // of the buffer as zeros instead of failing.
+            // Reads until the buffer is full or the stream ends. A short read at end of stream
+            // leaves the tail of the buffer as zeros instead of failing.
             if (encoder != null)
                 buffer = encoder.ReadFromStream(stream, length);
             else
-                stream.Read(buffer, 0, length);
+            {
+                int read = stream.Read(buffer, 0, length);
+                stream.ReadAtLeast(buffer.AsSpan(read), length - read, false);
+            }
 
             if (endianSensetiveStream)
             {
@@ -233,9 +236,8 @@ namespace QUARAREN
         /// <returns></returns>
         public bool[] ReadBooleanArray()
         {
-            // When ThrowException is false and reading fails, the list is null and ToArray throws
-            // NullReferenceException here.
-            return ReadBooleanList().ToArray();
+            // When ThrowException is false and reading fails, the list is null and so is the array.
+            return ReadBooleanList()?.ToArray();
         }
 
         /// <summary>
@@ -415,7 +417,7 @@ namespace QUARAREN
         /// <returns></returns>
         public string[] ReadStringArray()
         {
-            return ReadStringList().ToArray();
+            return ReadStringList()?.ToArray();
         }
 
         /// <summary>
@@ -606,7 +608,7 @@ namespace QUARAREN
         /// <returns></returns>
         public int[] ReadInt32Array()
         {
-            return ReadInt32List().ToArray();
+            return ReadInt32List()?.ToArray();
         }
 
         /// <summary>

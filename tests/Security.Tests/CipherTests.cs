@@ -51,6 +51,21 @@ namespace Security.Tests
         }
 
         [Theory]
+        [InlineData(SecurityLevel.Medium)]
+        [InlineData(SecurityLevel.High)]
+        public void DirectEncoderAndDecoderGiveTheSameBytesOnEveryCall(SecurityLevel level)
+        {
+            byte[] input = Bytes(23, 1);
+            DirectEncoder encoder = new DirectEncoder(level);
+            byte[] encoded = encoder.Encode(input);
+            Assert.Equal(encoded, encoder.Encode(input));
+
+            DirectDecoder decoder = new DirectDecoder(level);
+            Assert.Equal(input, decoder.Encode(encoded));
+            Assert.Equal(input, decoder.Encode(encoded));
+        }
+
+        [Theory]
         [InlineData(SecurityLevel.Low)]
         [InlineData(SecurityLevel.Medium)]
         [InlineData(SecurityLevel.High)]
@@ -61,6 +76,18 @@ namespace Security.Tests
                 AssertRoundTrips(new ChainEncoder(Password(password), null, level), new ChainDecoder(Password(password), null, level));
                 AssertRoundTrips(new ChainEncoder(Password(password), Password("extra"), level), new ChainDecoder(Password(password), Password("extra"), level));
             }
+        }
+
+        [Fact]
+        public void KeyCodeSetAgainGivesTheSameCipher()
+        {
+            ChainEncoder encoder = new ChainEncoder(Password("secret"), null, SecurityLevel.High);
+            encoder.SetKeyCode(new KeyCode(Password("secret"), null));
+            AssertRoundTrips(encoder, new ChainDecoder(Password("secret"), null, SecurityLevel.High));
+
+            ChainDecoder decoder = new ChainDecoder(Password("secret"), null, SecurityLevel.High);
+            decoder.SetKeyCode(new KeyCode(Password("secret"), null));
+            AssertRoundTrips(new ChainEncoder(Password("secret"), null, SecurityLevel.High), decoder);
         }
 
         [Theory]

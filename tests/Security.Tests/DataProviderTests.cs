@@ -63,8 +63,7 @@ namespace Security.Tests
 
             provider.LoadDirectoryToRAM("sub");
             File.Delete(Path.Combine(root, "sub", "c.bin"));
-            // The key keeps the separator that the folder's file name starts with.
-            string key = "sub\\" + Path.DirectorySeparatorChar + "c.bin";
+            string key = "sub" + Path.DirectorySeparatorChar + "c.bin";
             Assert.Equal(3, ReadInt(provider.GetStream(key)));
 
             provider.RemoveDirectoryFromRAM("sub");

@@ -27,6 +27,27 @@ namespace Security.Tests
             }
         }
 
+        /// <summary>
+        /// Hands out at most one byte a call, as a network stream may.
+        /// </summary>
+        private class OneByteAtATimeStream : MemoryStream
+        {
+            public OneByteAtATimeStream(byte[] buffer)
+                : base(buffer)
+            {
+            }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 1));
+            }
+
+            public override int Read(Span<byte> buffer)
+            {
+                return base.Read(buffer.Slice(0, Math.Min(buffer.Length, 1)));
+            }
+        }
+
         private static readonly DateTime Date = new DateTime(2012, 3, 4, 5, 6, 7);
 
         /// <summary>
@@ -119,6 +140,7 @@ namespace Security.Tests
         public void EveryWriteIsReadBack(bool endianSensitive)
         {
             ReadAll(new StreamOperator(new MemoryStream(Written(endianSensitive, null)), true, null, endianSensitive));
+            ReadAll(new StreamOperator(new OneByteAtATimeStream(Written(endianSensitive, null)), true, null, endianSensitive));
         }
 
         [Fact]
@@ -142,7 +164,7 @@ namespace Security.Tests
 
             Assert.NotEqual(Written(endianSensitive, null), encoded);
 
-            StreamOperator reader = new StreamOperator(new MemoryStream(encoded), true, null, endianSensitive);
+            StreamOperator reader = new StreamOperator(new OneByteAtATimeStream(encoded), true, null, endianSensitive);
             reader.SetEncoder(new ChainDecoder(Password(), null, level));
             ReadAll(reader);
         }

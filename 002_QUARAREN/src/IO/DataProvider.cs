@@ -169,13 +169,13 @@ namespace QUARAREN.IO
                     // Only files directly in the folder are loaded; subfolders are not walked.
                     foreach (string file in Directory.GetFiles(realDirPath))
                     {
-                        // The remainder keeps its leading separator, so "C:\d\x.bin" under "C:\d"
-                        // gives "\x.bin". With virtualDirPath "v" the key becomes "v\\x.bin",
-                        // while an empty prefix gives "\x.bin".
-                        localFile = file.Substring(realDirPath.Length);
+                        // The remainder loses its leading separator, so "C:\d\x.bin" under "C:\d"
+                        // gives "x.bin". With virtualDirPath "v" the key becomes "v\x.bin" on
+                        // Windows, the relative path that GetStream is asked for.
+                        localFile = file.Substring(realDirPath.Length).TrimStart(Path.DirectorySeparatorChar);
                         if ((virtualDirPath != null) && (virtualDirPath != ""))
                         {
-                            LoadFileToRAM(file, virtualDirPath + "\\" + localFile);
+                            LoadFileToRAM(file, virtualDirPath + Path.DirectorySeparatorChar + localFile);
                         }
                         else
                         {

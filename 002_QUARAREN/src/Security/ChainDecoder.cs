@@ -23,7 +23,7 @@ namespace QUARAREN.Security
             {
                 this.cBox[(byte)(i + tempByte)] = (byte)i;
             }
-            this.sBox = this.baseSBox;
+            this.sBox = (byte[])this.baseSBox.Clone();
             tempByte = this.keyCode.GetNextByte();
             for (var j = 0; j < 256; j++)
             {

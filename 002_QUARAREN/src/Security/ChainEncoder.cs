@@ -76,7 +76,7 @@ namespace QUARAREN.Security
                 this.cBox[i] = (byte)(i + value);
 
             // S 박스 초기화
-            this.sBox = this.baseSBox;
+            this.sBox = (byte[])this.baseSBox.Clone();
 
             // S 박스 : 기초
             value = keyCode.GetNextByte();

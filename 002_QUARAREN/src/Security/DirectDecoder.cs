@@ -45,6 +45,8 @@ namespace QUARAREN.Security
 
         public override byte[] Encode(byte[] bytesToDecode)
         {
+            // Work on a copy, so that the caller's array stays as it was.
+            bytesToDecode = (byte[])bytesToDecode.Clone();
             byte[] output = new byte[bytesToDecode.Length];
             byte[] lookup = null;
 
@@ -90,14 +92,14 @@ namespace QUARAREN.Security
                 }   break;
             }
 
-            this.sBox = baseSBox; byte lookupByte = lookup[1];
+            this.sBox = (byte[])baseSBox.Clone(); byte lookupByte = lookup[1];
             if (this.SecurityLevel != SecurityLevel.Low)
             {
                 for (int x = 0; x < 256; x++) { this.sBox[x] = (byte)(baseSBox[x] + lookupByte); }
                 if (this.SecurityLevel == SecurityLevel.High)
                 {
                     lookupByte = lookup[3];
-                    for (int x = 0; x < 256; x++) { this.sBox[x] = (byte)(baseSBox[x] + lookupByte); }
+                    for (int x = 0; x < 256; x++) { this.sBox[x] = (byte)(this.sBox[x] + lookupByte); }
                 }
             }
 

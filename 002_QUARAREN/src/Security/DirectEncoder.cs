@@ -212,8 +212,8 @@ namespace QUARAREN.Security
                     break;
             }
 
-            // Offset the S-Box using the key byte at index 1.
-            sBox = baseSBox;
+            // Offset a copy of the base S-Box using the key byte at index 1.
+            sBox = (byte[])baseSBox.Clone();
             byte sBoxXORByte = encodeKey[1];
             if (this.SecurityLevel != SecurityLevel.Low)
             {

@@ -1,5 +1,6 @@
 namespace QUARAREN.Security
 {
+    using System;
     using System.IO;
 
     /// <summary>
@@ -48,8 +49,10 @@ namespace QUARAREN.Security
         public byte[] ReadFromStream(Stream stream, int length)
         {
             byte[] bytes = new byte[length];
-            // Bytes not filled by a short read stay zero and are encoded along with the rest.
-            stream.Read(bytes, 0, length);
+            // Reads until all bytes are there or the stream ends; only bytes past the end stay zero
+            // and are encoded along with the rest.
+            int read = stream.Read(bytes, 0, length);
+            stream.ReadAtLeast(bytes.AsSpan(read), length - read, false);
             return this.Encode(bytes);
         }
 
