@@ -69,7 +69,7 @@ namespace Microsoft.Xna.Framework.Storage
         }
     }
 
-    public class StorageContainer
+    public class StorageContainer : IDisposable
     {
         private readonly string folder;
 
@@ -86,6 +86,13 @@ namespace Microsoft.Xna.Framework.Storage
         public Stream OpenFile(string file, FileMode fileMode)
         {
             return new FileStream(Path.Combine(this.folder, file), fileMode);
+        }
+
+        /// <summary>
+        /// Each file is written when its stream closes, so there is nothing left to commit.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -185,6 +185,7 @@ namespace ProjectFluid_Xbox360Client
 
         private void StartGame()
         {
+            StreamOperator so = null;
             try
             {
                 if (container != null
@@ -193,7 +194,7 @@ namespace ProjectFluid_Xbox360Client
                     // The read order must match the write order in SaveUserData field for field;
                     // the stream has no field tags, so adding, removing or reordering a field
                     // shifts every later value.
-                    StreamOperator so = new StreamOperator(container.OpenFile("UserData.bin", FileMode.Open), true, _logger, true);
+                    so = new StreamOperator(container.OpenFile("UserData.bin", FileMode.Open), true, _logger, true);
 
                     // The version is read first so that fields added later can be skipped or given
                     // defaults when loading older files.
@@ -229,6 +230,8 @@ namespace ProjectFluid_Xbox360Client
             catch (Exception e)
             {
                 _logger.LogException(this.ToString(), "Initialize()-Load UserData", e, ProjFluidLogger.MessageLogLevel.ERROR);
+                if (so != null)
+                    so.Close();
                 // Rethrowing means gameStarted stays false, and the selector callback then logs
                 // the error and exits the game.
                 throw e;
@@ -239,6 +242,7 @@ namespace ProjectFluid_Xbox360Client
 
         public void SaveUserData()
         {
+            StreamOperator so = null;
             try
             {
                 // Nothing is saved in trial mode or when no container is open, so settings changed
@@ -246,7 +250,7 @@ namespace ProjectFluid_Xbox360Client
                 if (container != null
                     && !GameManager.IsTrialMode)
                 {
-                    StreamOperator so = new StreamOperator(container.OpenFile("UserData.bin", FileMode.Create), true, _logger, true);
+                    so = new StreamOperator(container.OpenFile("UserData.bin", FileMode.Create), true, _logger, true);
 
                     // Version 3 is always written, so every saved file holds sensitivity and all
                     // 100 achievement flags. A version bump needs a matching branch in StartGame.
@@ -263,7 +267,7 @@ namespace ProjectFluid_Xbox360Client
                     bool[] bArr = GameManager.UnlockedAchievments;
                     // This writes exactly 100 flags to match the fixed-size read in StartGame. An
                     // UnlockedAchievments array shorter than 100 throws here and lands in the
-                    // error message path.
+                    // error message path, which closes the file.
                     for (int i = 0; i < 100; i++)
                         so.Write(bArr[i]);
 
@@ -282,6 +286,9 @@ namespace ProjectFluid_Xbox360Client
                     {
                         Guide.BeginShowMessageBox("Storage Device Error", "Unable to save game-data", new string[] { "Ok" }, 0, Microsoft.Xna.Framework.GamerServices.MessageBoxIcon.Error, null, null);
                     }
+
+                    if (so != null)
+                        so.Close();
                 }
                 catch (Exception ie)
                 {
@@ -315,7 +322,11 @@ namespace ProjectFluid_Xbox360Client
                     gameStarting = true;
                     StorageDevice.BeginShowSelector(StorageDeviceSelectorCallback, null);
                 }
-                catch { }
+                catch
+                {
+                    // The selector did not open, so a later frame tries again.
+                    gameStarting = false;
+                }
             }
 
             // Input and screens stay idle until storage is chosen and user data is loaded.
@@ -360,6 +371,10 @@ namespace ProjectFluid_Xbox360Client
                 GameManager.Logger.EndLogging();
                 GameManager.Stop();
             }
+
+            // Disposing the container commits what was written to it.
+            if (container != null)
+                container.Dispose();
 
             base.OnExiting(sender, args);
         }

@@ -212,6 +212,13 @@ namespace Security.Tests
 
             Run(() => { }, () =>
             {
+                // A save that fails midway closes the file it opened.
+                GameManager.UnlockedAchievmentsLoaded(new bool[10]);
+                GameManager.FileStreamProvider.SaveUserData();
+                new FileStream(UserData, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+                GameManager.UnlockedAchievmentsLoaded(new bool[100]);
+            }, () =>
+            {
                 Directory.Delete(Path.Combine(storage, "Entropy-Data"), true);
                 GameManager.FileStreamProvider.SaveUserData();
 
