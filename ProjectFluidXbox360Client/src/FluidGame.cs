@@ -334,7 +334,7 @@ namespace ProjectFluid_Xbox360Client
             {
                 // There are 10,000,000 ticks per second, so a 60 Hz frame of 166,667 ticks gives
                 // about 0.0167 s.
-                float elapsedSeconds = (float)gameTime.ElapsedGameTime.Ticks / 10000000.0f;
+                float elapsedSeconds = (float)gameTime.ElapsedGameTime.Ticks / TimeSpan.TicksPerSecond;
 
                 _input.UpdateInput(elapsedSeconds);
 
@@ -350,7 +350,7 @@ namespace ProjectFluid_Xbox360Client
 		{
             if (gameStarted)
             {
-                float elapsedSeconds = (float)gameTime.ElapsedGameTime.Ticks / 10000000.0f;
+                float elapsedSeconds = (float)gameTime.ElapsedGameTime.Ticks / TimeSpan.TicksPerSecond;
 
                 _gameState.Draw(elapsedSeconds);
             }

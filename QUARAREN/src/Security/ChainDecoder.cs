@@ -58,7 +58,7 @@ namespace QUARAREN.Security
             this.reSBox = new byte[256];
             for (var q = 0; q < 256; q++)
             {
-                this.reSBox[(byte)this.sBox[q]] = (byte)q;
+                this.reSBox[this.sBox[q]] = (byte)q;
             }
         }
 		

@@ -83,7 +83,7 @@ namespace QUARAREN.Security
             for (int i = 0; i < 0x100; i++)
                 this.sBox[i] += value;
 
-            if (this.SecurityLevel != default(SecurityLevel))
+            if (this.SecurityLevel != SecurityLevel.Low)
             {
                 // S 박스 : 변경1
                 value = keyCode.GetNextByte();

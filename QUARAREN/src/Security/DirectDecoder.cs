@@ -107,7 +107,7 @@ namespace QUARAREN.Security
 
             reSBox = new byte[256];
             byte counter = 0;
-            do { reSBox[(int)sBox[(int)counter]] = counter; } while (counter++ < 255);
+            do { reSBox[sBox[counter]] = counter; } while (counter++ < 255);
 
             /* Simple swap */
 

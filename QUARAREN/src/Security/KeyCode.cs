@@ -3,10 +3,10 @@ using System;
 namespace QUARAREN.Security
 {
     /// <summary>
-    /// Klasse, welche fï¿½r einen Passwort Key einen Code Key generiert:
+    /// Klasse, welche für einen Passwort Key einen Code Key generiert:
     /// 
-    /// Je nachdem, ob ein AdditionalKey vorhanden ist, ?ndert sich sowoh l der generierte CodeKey,
-    /// als auch der generierte ?nderungsKey, welcher für neue CodeKey zurate gezogen wird
+    /// Je nachdem, ob ein AdditionalKey vorhanden ist, ändert sich sowohl der generierte CodeKey,
+    /// als auch der generierte ÄnderungsKey, welcher für neue CodeKey zurate gezogen wird
     /// </summary>
     public sealed class KeyCode
     {
@@ -27,7 +27,7 @@ namespace QUARAREN.Security
         }
 
         /// <summary>
-        /// Setzt den Code Key und den ïnderungs Key
+        /// Setzt den Code Key und den Änderungs Key
         /// </summary>
         /// <param name="passwordKey">Key, der für die Codierung / Decodierung verwendet wird,
         /// sehr sinnvoll ist ein Passwort</param>
