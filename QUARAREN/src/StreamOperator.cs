@@ -98,7 +98,7 @@ namespace QUARAREN
         /// <returns></returns>
         protected virtual byte[] ReadFromStream(int length, bool endianSensetive)
         {
-            byte[] buffer = new byte[length];
+            byte[] buffer;
 
             // Reads until the buffer is full or the stream ends. A short read at end of stream
             // leaves the tail of the buffer as zeros instead of failing.
@@ -106,6 +106,7 @@ namespace QUARAREN
                 buffer = encoder.ReadFromStream(stream, length);
             else
             {
+                buffer = new byte[length];
                 int read = stream.Read(buffer, 0, length);
                 stream.ReadAtLeast(buffer.AsSpan(read), length - read, false);
             }
